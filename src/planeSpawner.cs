@@ -1,0 +1,105 @@
+using UnityEngine;
+using System.Collections;
+
+public class planeSpawner : MonoBehaviour {
+	public Transform plane;
+	public Transform shark;
+	public Transform cow;
+	public AudioClip planeSound;
+	public AudioClip sharkSound;
+	public AudioClip cowSound;
+	public Transform sharkEat;
+
+	/// <summary>
+	/// Runs forever: every few seconds one of plane, shark or cow is moved to a random spawn sphere
+	/// and its sound is played.
+	/// </summary>
+	public IEnumerator Start () {
+		while(true){
+			int randModel = Random.Range(0,3);
+			int randNum;
+			// Level 1 waits 23 to 34 s between spawns, other levels 15 to 29 s, since the int
+			// Range leaves out its upper bound.
+			if (Application.loadedLevel == 1)
+				randNum = Random.Range(23,35);
+			else
+				randNum = Random.Range(15,30);
+			// Picks Sphere1 to Sphere10; each must be a child of this object, or Find returns
+			// null.
+			int randNum2 = Random.Range(1,11);
+
+
+			yield return new WaitForSeconds (randNum);
+			if (randModel == 0){
+				audio.clip = planeSound;
+				audio.Play();
+				plane.position = transform.Find("Sphere" + randNum2).position;
+			}
+			if (randModel == 1){
+				audio.clip = sharkSound;
+				audio.Play();
+				shark.position = transform.Find("Sphere" + randNum2).position;
+				// Hides the eating shark until it is shown again somewhere else.
+				sharkEat.renderer.enabled = false;
+			}
+			if (randModel == 2){
+				audio.clip = cowSound;
+				audio.Play();
+				cow.position = transform.Find("Sphere" + randNum2).position;
+			}
+			// Spheres 6 to 10 face the hazard one way and 1 to 5 the other, so it crosses the
+			// level toward the other side.
+			if (randNum2 > 5){
+				if(randModel == 0){
+					Vector3 eulerAngles2 = plane.rotation.eulerAngles;
+					Vector3 angles = new Vector3(0,270,0);
+					eulerAngles2 = angles;
+					Quaternion rot3 = plane.rotation;
+					rot3.eulerAngles = eulerAngles2;
+					plane.rotation = rot3;
+				}else{
+					Vector3 eulerAngles2 = shark.rotation.eulerAngles;
+					Vector3 angles = new Vector3(0,90,0);
+					eulerAngles2 = angles;
+					Quaternion rot3 = shark.rotation;
+					rot3.eulerAngles = eulerAngles2;
+					shark.rotation = rot3;
+
+					Vector3 eulerAngles2b = cow.rotation.eulerAngles;
+					Vector3 anglesb = new Vector3(0,0,0);
+					eulerAngles2b = anglesb;
+					Quaternion rot3b = cow.rotation;
+					rot3b.eulerAngles = eulerAngles2b;
+					cow.rotation = rot3b;
+				}
+			}else{
+				if(randModel == 0){
+					Vector3 eulerAngles2 = plane.rotation.eulerAngles;
+					Vector3 angles = new Vector3(0,90,0);
+					eulerAngles2 = angles;
+					Quaternion rot3 = plane.rotation;
+					rot3.eulerAngles = eulerAngles2;
+					plane.rotation = rot3;
+				}else{
+					Vector3 eulerAngles2 = shark.rotation.eulerAngles;
+					Vector3 angles = new Vector3(0,270,0);
+					eulerAngles2 = angles;
+					Quaternion rot3 = shark.rotation;
+					rot3.eulerAngles = eulerAngles2;
+					shark.rotation = rot3;
+
+					Vector3 eulerAngles2b = cow.rotation.eulerAngles;
+					Vector3 anglesb = new Vector3(0,180,0);
+					eulerAngles2b = anglesb;
+					Quaternion rot3b = cow.rotation;
+					rot3b.eulerAngles = eulerAngles2b;
+					cow.rotation = rot3b;
+				}
+			}
+		}
+
+	}
+
+	void Update () {
+	}
+}
