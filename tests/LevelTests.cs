@@ -170,7 +170,8 @@ public class LevelTests {
 		lives.GetComponent<vidas>().num = 0;
 		STATICS.VIDAS = 0;
 		Engine.Step();
-		Assert.Equal(2, Engine.objects.Count(o => o.name == "explosion") + Engine.objects.Count(o => o.name == "blood" && o.GetComponent<GUITexture>().enabled));
+		Assert.NotNull(Named("explosion"));
+		Assert.True(Named("blood").GetComponent<GUITexture>().enabled);
 		Assert.False(lives.GetComponent<GUITexture>().enabled);
 		Assert.Equal("hodie", AudioSource.last.name);
 		Assert.False(GameObject.FindWithTag("Player"));
@@ -274,8 +275,8 @@ public class LevelTests {
 		Assert.Contains(Named("shark").transform.position, spheres);
 		Assert.Equal("sharkSound", AudioSource.last.name);
 		var holeHeights = new[] { "hole1", "hole2" }.Select(n => Named(n).transform.position.y).ToList();
-		Assert.Contains(holeHeights, y => y != 30);
-		Assert.All(holeHeights, y => Assert.Contains(y, spheres.Skip(2).Take(5).Select(p => p.y).Append(30f)));
+		Assert.DoesNotContain(30f, holeHeights);
+		Assert.All(holeHeights, y => Assert.Contains(y, spheres.Skip(2).Take(5).Select(p => p.y)));
 	}
 
 	[Fact]
