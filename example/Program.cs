@@ -39,11 +39,15 @@ public static class Level {
 		return script;
 	}
 
-	static GameObject Hazard(string name, GameObject parent, string sound) {
-		var go = Make(name, 0, 50, 0, parent);
+	static void Trigger(GameObject go, float radius) {
 		var trigger = go.AddComponent<Collider>();
 		trigger.isTrigger = true;
-		trigger.radius = 1;
+		trigger.radius = radius;
+	}
+
+	static GameObject Hazard(string name, GameObject parent, string sound) {
+		var go = Make(name, 0, 50, 0, parent);
+		Trigger(go, 1);
 		go.AddComponent<AudioSource>().clip = Clip(sound);
 		return go;
 	}
@@ -181,9 +185,7 @@ public static class Level {
 
 	static Transform Hole(string name, float x) {
 		var hole = Make(name, x, 30, 0);
-		var trigger = hole.AddComponent<Collider>();
-		trigger.isTrigger = true;
-		trigger.radius = 3;
+		Trigger(hole, 3);
 		hole.AddComponent<@return>();
 		return hole.transform;
 	}
