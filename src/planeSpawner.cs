@@ -51,49 +51,31 @@ public class planeSpawner : MonoBehaviour {
 			// level toward the other side.
 			if (randNum2 > 5){
 				if(randModel == 0){
-					Vector3 eulerAngles2 = plane.rotation.eulerAngles;
-					Vector3 angles = new Vector3(0,270,0);
-					eulerAngles2 = angles;
-					Quaternion rot3 = plane.rotation;
-					rot3.eulerAngles = eulerAngles2;
-					plane.rotation = rot3;
+					Quaternion planeRotation = plane.rotation;
+					planeRotation.eulerAngles = new Vector3(0,270,0);
+					plane.rotation = planeRotation;
 				}else{
-					Vector3 eulerAngles2 = shark.rotation.eulerAngles;
-					Vector3 angles = new Vector3(0,90,0);
-					eulerAngles2 = angles;
-					Quaternion rot3 = shark.rotation;
-					rot3.eulerAngles = eulerAngles2;
-					shark.rotation = rot3;
+					Quaternion sharkRotation = shark.rotation;
+					sharkRotation.eulerAngles = new Vector3(0,90,0);
+					shark.rotation = sharkRotation;
 
-					Vector3 eulerAngles2b = cow.rotation.eulerAngles;
-					Vector3 anglesb = new Vector3(0,0,0);
-					eulerAngles2b = anglesb;
-					Quaternion rot3b = cow.rotation;
-					rot3b.eulerAngles = eulerAngles2b;
-					cow.rotation = rot3b;
+					Quaternion cowRotation = cow.rotation;
+					cowRotation.eulerAngles = new Vector3(0,0,0);
+					cow.rotation = cowRotation;
 				}
 			}else{
 				if(randModel == 0){
-					Vector3 eulerAngles2 = plane.rotation.eulerAngles;
-					Vector3 angles = new Vector3(0,90,0);
-					eulerAngles2 = angles;
-					Quaternion rot3 = plane.rotation;
-					rot3.eulerAngles = eulerAngles2;
-					plane.rotation = rot3;
+					Quaternion planeRotation = plane.rotation;
+					planeRotation.eulerAngles = new Vector3(0,90,0);
+					plane.rotation = planeRotation;
 				}else{
-					Vector3 eulerAngles2 = shark.rotation.eulerAngles;
-					Vector3 angles = new Vector3(0,270,0);
-					eulerAngles2 = angles;
-					Quaternion rot3 = shark.rotation;
-					rot3.eulerAngles = eulerAngles2;
-					shark.rotation = rot3;
+					Quaternion sharkRotation = shark.rotation;
+					sharkRotation.eulerAngles = new Vector3(0,270,0);
+					shark.rotation = sharkRotation;
 
-					Vector3 eulerAngles2b = cow.rotation.eulerAngles;
-					Vector3 anglesb = new Vector3(0,180,0);
-					eulerAngles2b = anglesb;
-					Quaternion rot3b = cow.rotation;
-					rot3b.eulerAngles = eulerAngles2b;
-					cow.rotation = rot3b;
+					Quaternion cowRotation = cow.rotation;
+					cowRotation.eulerAngles = new Vector3(0,180,0);
+					cow.rotation = cowRotation;
 				}
 			}
 		}
