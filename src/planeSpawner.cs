@@ -17,39 +17,39 @@ public class planeSpawner : MonoBehaviour {
 	public IEnumerator Start () {
 		while(true){
 			int randModel = Random.Range(0,3);
-			int randNum;
+			int randSeconds;
 			// Level 1 waits 23 to 34 s between spawns, other levels 15 to 29 s, since the int
 			// Range leaves out its upper bound.
 			if (Application.loadedLevel == 1)
-				randNum = Random.Range(23,35);
+				randSeconds = Random.Range(23,35);
 			else
-				randNum = Random.Range(15,30);
+				randSeconds = Random.Range(15,30);
 			// Picks Sphere1 to Sphere10; each must be a child of this object, or Find returns
 			// null.
-			int randNum2 = Random.Range(1,11);
+			int randSphere = Random.Range(1,11);
 
 
-			yield return new WaitForSeconds (randNum);
+			yield return new WaitForSeconds (randSeconds);
 			if (randModel == 0){
 				audio.clip = planeSound;
 				audio.Play();
-				plane.position = transform.Find("Sphere" + randNum2).position;
+				plane.position = transform.Find("Sphere" + randSphere).position;
 			}
 			if (randModel == 1){
 				audio.clip = sharkSound;
 				audio.Play();
-				shark.position = transform.Find("Sphere" + randNum2).position;
+				shark.position = transform.Find("Sphere" + randSphere).position;
 				// Hides the eating shark until it is shown again somewhere else.
 				sharkEat.renderer.enabled = false;
 			}
 			if (randModel == 2){
 				audio.clip = cowSound;
 				audio.Play();
-				cow.position = transform.Find("Sphere" + randNum2).position;
+				cow.position = transform.Find("Sphere" + randSphere).position;
 			}
 			// Spheres 6 to 10 face the hazard one way and 1 to 5 the other, so it crosses the
 			// level toward the other side.
-			if (randNum2 > 5){
+			if (randSphere > 5){
 				if(randModel == 0){
 					Quaternion planeRotation = plane.rotation;
 					planeRotation.eulerAngles = new Vector3(0,270,0);

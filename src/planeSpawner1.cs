@@ -12,30 +12,30 @@ public class planeSpawner1 : MonoBehaviour {
 	/// </summary>
 	public IEnumerator Start () {
 		while(true){
-			int randNum = Random.Range(5,10);
-			int randNum2 = Random.Range(1,9);
-			int randNum3 = Random.Range(1,4);
-			yield return new WaitForSeconds (randNum);
-			// Holes go only to Sphere3 to Sphere7 and only x is kept; a shark needs randNum3 1, so
+			int randSeconds = Random.Range(5,10);
+			int randSphere = Random.Range(1,9);
+			int randModel = Random.Range(1,4);
+			yield return new WaitForSeconds (randSeconds);
+			// Holes go only to Sphere3 to Sphere7 and only x is kept; a shark needs randModel 1, so
 			// some rounds do nothing.
-			if (randNum2 >= 3 && randNum2 <=7 && randNum3 != 1){
-				if(randNum3 == 2){
-					float y = transform.Find("Sphere" + randNum2).position.y;
-					Vector3 hole1position1 = hole1.position;
-					hole1position1.y = y;
-					hole1.position = hole1position1;
+			if (randSphere >= 3 && randSphere <=7 && randModel != 1){
+				if(randModel == 2){
+					float y = transform.Find("Sphere" + randSphere).position.y;
+					Vector3 hole1position = hole1.position;
+					hole1position.y = y;
+					hole1.position = hole1position;
 				}
-				if(randNum3 == 3){
-					float y = transform.Find("Sphere" + randNum2).position.y;
-					Vector3 hole1position3 = hole2.position;
-					hole1position3.y = y;
-					hole2.position = hole1position3;
+				if(randModel == 3){
+					float y = transform.Find("Sphere" + randSphere).position.y;
+					Vector3 hole2position = hole2.position;
+					hole2position.y = y;
+					hole2.position = hole2position;
 				}
 			}else{
-				if (randNum3 == 1){
+				if (randModel == 1){
 					audio.clip = sharkSound;
 					audio.Play();
-					shark.position = transform.Find("Sphere" + randNum2).position;
+					shark.position = transform.Find("Sphere" + randSphere).position;
 				}
 			}
 		}
