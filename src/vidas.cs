@@ -34,8 +34,7 @@ public class vidas : MonoBehaviour {
 		// player check stops repeats once it is destroyed.
 		if (STATICS.VIDAS>-5 && STATICS.VIDAS<=0 && GameObject.FindWithTag("Player")){
 			if(num==0){
-				Transform esplosion;
-				esplosion =(Transform)Instantiate(explosion, GameObject.FindWithTag("Player").transform.position, Quaternion.identity);
+				Instantiate(explosion, GameObject.FindWithTag("Player").transform.position, Quaternion.identity);
 				blood.enabled=true;
 			}
 			if(num==1)
